@@ -152,7 +152,7 @@ namespace GalraTra
 
         private void GoBack()
         {
-            MessageBox.Show("Back button pressed or Backspace key pressed", "Navigation", MessageBoxButton.OK, MessageBoxImage.Information);
+            webView.GoBack();
         }
 
         private void Window_MouseRightButtonDown(object sender, MouseButtonEventArgs e)
