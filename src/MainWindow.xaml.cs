@@ -145,7 +145,7 @@ namespace GalraTra
             GoBack();
         }
 
-        private void WebView_NavigationCompleted(object sender, Microsoft.Web.WebView2.Core.CoreWebView2NavigationCompletedEventArgs e)
+        private void WebView_NavigationCompleted(object sender, CoreWebView2NavigationCompletedEventArgs e)
         {
             backButton.Visibility = Visibility.Visible;
         }
